@@ -1,0 +1,6 @@
+/// <summary>
+/// The player, as GameManager holds it.
+/// </summary>
+public class Player
+{
+}
