@@ -170,4 +170,17 @@ public static class DataProvider
         wallDictionary.Add("4", new BaseItem("4", "Wall", BaseItem.CurrencyType.Default, 0f, true));
         return wallDictionary;
     }
+
+    /// <summary>
+    /// The unlockable categories: three entries, keys "0" to "2", all passing true. The store's
+    /// three category buttons and the surprise box index them in this order.
+    /// </summary>
+    public static Dictionary<string, BaseItem> GetCategoriesDictionary()
+    {
+        Dictionary<string, BaseItem> categoriesDictionary = new Dictionary<string, BaseItem>();
+        categoriesDictionary.Add("0", new BaseItem("0", "Category", BaseItem.CurrencyType.Default, 0f, true));
+        categoriesDictionary.Add("1", new BaseItem("1", "Category", BaseItem.CurrencyType.Default, 0f, true));
+        categoriesDictionary.Add("2", new BaseItem("2", "Category", BaseItem.CurrencyType.Default, 0f, true));
+        return categoriesDictionary;
+    }
 }

@@ -29,7 +29,7 @@ public class FinalScreen : MonoBehaviour {
 	}
 	public void OnclickMoreGames()
 	{
-
+		OnMoreGames ();
 	}
 	public void OnclickShare()
 	{

@@ -27,6 +27,7 @@ public class GameManager : Singleton<GameManager> {
 	public Dictionary<string,BaseItem> floorDictionary;
 	public Dictionary<string,BaseItem> flowerDictionary;
 	public Dictionary<string,BaseItem> wallDictionary;
+	public Dictionary<string,BaseItem> categoriesDictionary;
 
 	public void PauseGame (){
 		isPaused = true;
@@ -55,6 +56,7 @@ public class GameManager : Singleton<GameManager> {
 		floorDictionary = DataProvider.GetFloorDictionary ();
 		flowerDictionary = DataProvider.GetFlowerDictionary ();
 		wallDictionary = DataProvider.GetWallDictionary ();
+		categoriesDictionary = DataProvider.GetCategoriesDictionary ();
 
 		// The search includes this object, so a count above one means another tagged object exists
 		// and this copy is destroyed.
@@ -64,6 +66,7 @@ public class GameManager : Singleton<GameManager> {
 		else
 		{
 			DontDestroyOnLoad(this.gameObject);
+			ScheduleLocalNotification ();
 		}
 		Singleton<GameManager>.Instance.isSoundPaused = false;
 	}
@@ -76,6 +79,7 @@ public class GameManager : Singleton<GameManager> {
 	}
 
 	public void ShowMoreApps () {
+		Application.OpenURL (Constants.MORE_GAMES_URL);
 	}
 
 	void ScheduleLocalNotification(){

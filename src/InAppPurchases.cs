@@ -28,6 +28,16 @@ public class InAppPurchases : Singleton<InAppPurchases>
 		}
 	}
 
+	/// <summary>
+	/// Unlocks as a purchase does, only where the store says that everything was bought.
+	/// </summary>
+	public void RestorePurchases ()
+	{
+		if (BillingStore.WasPurchased (UNLOCK_EVERYTHING)) {
+			UnlockEverything ();
+		}
+	}
+
 	void UnlockEverything ()
 	{
 		GameManager gameManager = Singleton<GameManager>.Instance;
@@ -35,7 +45,8 @@ public class InAppPurchases : Singleton<InAppPurchases>
 			gameManager.shoeDictionary, gameManager.bagDictionary, gameManager.dressDictionary,
 			gameManager.glassesDictionary, gameManager.hairDictionary, gameManager.shirtDictionary,
 			gameManager.shortsDictionary, gameManager.ceilingDictionary, gameManager.centerPieceDictionary,
-			gameManager.floorDictionary, gameManager.flowerDictionary, gameManager.wallDictionary
+			gameManager.floorDictionary, gameManager.flowerDictionary, gameManager.wallDictionary,
+			gameManager.categoriesDictionary
 		};
 		foreach (Dictionary<string, BaseItem> catalogue in catalogues) {
 			foreach (BaseItem item in catalogue.Values) {

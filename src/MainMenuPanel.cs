@@ -14,8 +14,9 @@ public class MainMenuPanel : BasePanel
 	void Start ()
 	{
 		AdvertisementManager.Instance.HideBannerAd ();
-		// Icons follow the real volume, but isPressed always starts true, so when entering muted
-		// the first toggle press mutes again rather than unmuting.
+		// Icons and the toggle follow the real volume, so when entering muted the first press
+		// unmutes.
+		isPressed = AudioListener.volume != 0;
 		if (AudioListener.volume == 0) {
 			soundOff.SetActive (true);
 			soundOn.SetActive (false);

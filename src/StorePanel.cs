@@ -14,9 +14,8 @@ public class StorePanel : BasePanel
 
 	void Awake ()
 	{
-		// The list is created empty and nothing shown fills it, so Start's loop does nothing and
-		// the category handlers throw when indexing it.
-		categoriesList = new System.Collections.Generic.List<BaseItem> ();
+		// The categories in the order of the three category buttons.
+		categoriesList = new System.Collections.Generic.List<BaseItem> (Singleton<GameManager>.Instance.categoriesDictionary.Values);
 	}
 
 	// Use this for initialization
@@ -93,5 +92,6 @@ public class StorePanel : BasePanel
 
 	public void OnRestoreButtonClicked ()
 	{
+		Singleton<InAppPurchases>.Instance.RestorePurchases ();
 	}
 }

@@ -22,8 +22,8 @@ public class SurprizeBox : MonoBehaviour {
     // Use this for initialization
     void Start()
     {
-		// Always empty at this point, so the count is 0 and the icon stays hidden.
-		itemsToUnlock	=	new System.Collections.Generic.List<BaseItem> ();
+		// The unlockable categories; with none locked the icon stays hidden.
+		itemsToUnlock	=	new System.Collections.Generic.List<BaseItem> (Singleton<GameManager>.Instance.categoriesDictionary.Values);
         itemsToUnlockCount = itemsToUnlock.Count;
         
 
