@@ -81,6 +81,7 @@ public class StoreTests : Scene
 				Assert.Same (prefab.itemsTextures [i], Purchases ().itemToUnlockTexture);
 				AssertOnTop (nav, State.CongratzPopup);
 				nav.PopMenu ();
+				AssertOnTop (nav, State.MainMenu);
 			}
 		}
 
@@ -203,6 +204,7 @@ public class StoreTests : Scene
 		Assert.Same (Manager ().categoriesDictionary ["1"], Purchases ().itemToUnlock);
 		Assert.Equal ("Party", Purchases ().itemToUnlockText);
 		Top<WatchVideoPopup> (nav).OnCancelButtonClicked ();
+		AssertOnTop (nav, State.MainMenu);
 		NGUITools.Broadcast ("RewardUser");
 		Assert.True (box.gameObject.activeSelf);
 
