@@ -59,11 +59,10 @@ public abstract class Scene : IDisposable
 	/// <summary>
 	/// A tween that waits to be played.
 	/// </summary>
-	protected static T Tween<T> (GameObject go, float duration = 1f) where T : UITweener
+	protected static T Tween<T> (GameObject go) where T : UITweener
 	{
 		T tween = go.AddComponent<T> ();
 		tween.enabled = false;
-		tween.duration = duration;
 		return tween;
 	}
 

@@ -85,10 +85,6 @@ namespace UnityEngine
 		// A prefab is not in the scene: it and its children never wake, update or get found.
 		internal bool inScene;
 
-		public GameObject () : this ("New Game Object")
-		{
-		}
-
 		public GameObject (string name) : this (name, true)
 		{
 		}

@@ -36,11 +36,6 @@ namespace UnityEngine
 		{
 			return new Vector3 (a.x * d, a.y * d, a.z * d);
 		}
-
-		public override string ToString ()
-		{
-			return "(" + x + ", " + y + ", " + z + ")";
-		}
 	}
 
 	public struct Quaternion
