@@ -20,7 +20,7 @@ namespace UnityEngine
 		internal static readonly List<Object> doomed = new List<Object> ();
 		static readonly List<Timer> timers = new List<Timer> ();
 		static readonly List<Routine> routines = new List<Routine> ();
-		static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo> ();
+		static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo> ();
 		static double clock;
 		static int frameCount;
 
@@ -50,13 +50,14 @@ namespace UnityEngine
 			Time.deltaTime = frameTime * Time.timeScale;
 			clock += Time.deltaTime;
 			Time.time = (float)clock;
-			foreach (MonoBehaviour script in Scripts ()) {
+			List<MonoBehaviour> scripts = Scripts ();
+			foreach (MonoBehaviour script in scripts) {
 				if (!script.started && script.isActiveAndEnabled) {
 					script.started = true;
 					Call (script, "Start", null);
 				}
 			}
-			foreach (MonoBehaviour script in Scripts ()) {
+			foreach (MonoBehaviour script in scripts) {
 				if (script.started && script.isActiveAndEnabled) {
 					Call (script, "Update", null);
 				}
@@ -180,7 +181,7 @@ namespace UnityEngine
 		/// </summary>
 		internal static object Call (object target, string method, object arg)
 		{
-			string key = target.GetType ().FullName + ":" + method;
+			(Type, string) key = (target.GetType (), method);
 			MethodInfo found;
 			if (!methods.TryGetValue (key, out found)) {
 				for (Type t = target.GetType (); t != null && found == null; t = t.BaseType) {
