@@ -1,4 +1,3 @@
-using System;
 using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
@@ -78,12 +77,10 @@ public class MenuTests : Scene
 		prefab.doorObj = Add<UITexture> ("Door", prefab.gameObject);
 		prefab.openedDoor = new Texture (10, 10);
 		Engine.Frame ();
-		nav.PushPanel (State.SelectionScene);
-		Engine.Frame ();
+		SelectionScreenPanel selection = Open<SelectionScreenPanel> (nav, State.SelectionScene);
 		Assert.Contains ("screen Selection Screen", Printed);
 		Assert.Contains ("interstitial MAINMENU", Printed);
 
-		SelectionScreenPanel selection = Top<SelectionScreenPanel> (nav);
 		State[] levels = { State.LobbyDesign, State.CosmeticCounter, State.InformationCounter, State.FashionBoutique, State.CarParking };
 		for (int i = 0; i < levels.Length; i++) {
 			selection.SelectionButtonPressed (Obj (i.ToString ()));
@@ -199,13 +196,8 @@ public class MenuTests : Scene
 			Add<UITexture> (i.ToString (), prefab.starsRoot);
 		}
 		Engine.Frame ();
-		Func<RateScript> open = () => {
-			nav.PushPanel (State.RateUs);
-			Engine.Frame ();
-			return Top<RateScript> (nav);
-		};
 
-		RateScript rate = open ();
+		RateScript rate = Open<RateScript> (nav, State.RateUs);
 		rate.btnStarClicked (rate.starsRoot.transform.GetChild (2).gameObject);
 		for (int i = 0; i < 5; i++) {
 			Assert.Same (i < 3 ? prefab.fullStar : prefab.emptyStar, rate.starsRoot.transform.GetChild (i).GetComponent<UITexture> ().mainTexture);
@@ -217,12 +209,12 @@ public class MenuTests : Scene
 		Assert.EndsWith ("Shopping%20Mall%20Adventure%0A%0A%20Sent%20from%20Android", mail);
 		Assert.DoesNotContain ("+", mail);
 
-		rate = open ();
+		rate = Open<RateScript> (nav, State.RateUs);
 		rate.btnStarClicked (rate.starsRoot.transform.GetChild (3).gameObject);
 		rate.btnRate ();
 		Assert.Equal ("market://details?id=" + Constants.GAME_BUNDLE_ID, Application.lastOpenedURL);
 
-		open ().btnNotNow ();
+		Open<RateScript> (nav, State.RateUs).btnNotNow ();
 		AssertOnTop (nav, State.MainMenu);
 	}
 }

@@ -137,6 +137,16 @@ public abstract class Scene : IDisposable
 		return Singleton<EmitShineParticles>.Instance.GetComponent<ParticleSystem> ().isPlaying;
 	}
 
+	/// <summary>
+	/// Pushes the state's panel and lets it start.
+	/// </summary>
+	protected static T Open<T> (GameNavigationController nav, State state)
+	{
+		nav.PushPanel (state);
+		Engine.Frame ();
+		return Top<T> (nav);
+	}
+
 	protected static GameManager Manager ()
 	{
 		return Singleton<GameManager>.Instance;

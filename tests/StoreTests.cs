@@ -26,13 +26,6 @@ public class StoreTests : Scene
 		return store;
 	}
 
-	static T Open<T> (GameNavigationController nav, State state)
-	{
-		nav.PushPanel (state);
-		Engine.Frame ();
-		return Top<T> (nav);
-	}
-
 	static void WatchPopup (GameNavigationController nav)
 	{
 		WatchVideoPopup popup = Panel<WatchVideoPopup> (nav, State.WatchVideoPopUp);
