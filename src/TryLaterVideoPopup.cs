@@ -18,8 +18,8 @@ public class TryLaterVideoPopup : BasePanel
 	public void OnUnlockEverythingClicked ()
 	{
 		Singleton<SoundManager>.Instance.PlayButtonClickSound ();
-		Singleton<InAppPurchases>.Instance.purchaseEverything ();
 		GameNavigationController.Instance.PopMenu ();
+		Singleton<InAppPurchases>.Instance.purchaseEverything ();
 	}
 
 	public void OnOKButtonClicked ()

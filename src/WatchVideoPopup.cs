@@ -49,8 +49,8 @@ public class WatchVideoPopup : BasePanel
 	public void OnUnlockEverythingClicked ()
 	{
 		Singleton<SoundManager>.Instance.PlayButtonClickSound ();
-		Singleton<InAppPurchases>.Instance.purchaseEverything ();
 		GameNavigationController.Instance.PopMenu ();
+		Singleton<InAppPurchases>.Instance.purchaseEverything ();
 	}
 
 	public void OnCancelButtonClicked ()

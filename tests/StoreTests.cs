@@ -234,6 +234,12 @@ public class StoreTests : Scene
 		AssertOnTop (nav, State.MainMenu);
 		Assert.Contains ("[Billing] purchase unlock_everything: not paid", Printed);
 		Assert.True (Manager ().shoeDictionary ["2"].isLocked);
+		BillingStore.SetPaidForTest (true);
+		Open<TryLaterVideoPopup> (nav, State.TryLaterVideoPopup).OnUnlockEverythingClicked ();
+		Assert.False (Manager ().shoeDictionary ["2"].isLocked);
+		AssertOnTop (nav, State.StoreCongratzPopup);
+		nav.PopMenu ();
+		AssertOnTop (nav, State.MainMenu);
 	}
 
 	[Fact]
