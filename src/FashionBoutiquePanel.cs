@@ -245,8 +245,8 @@ public class FashionBoutiquePanel : BasePanel {
 		{
 			Singleton<SoundManager>.Instance.PlayButton2ClickSound();
 			dressOnScreen.GetComponent<UITexture>().mainTexture = null;
-			// Clearing the dress disables Next even when a shirt is still worn.
-			nextButton.SetActive (false);
+			// Next stays while a shirt is still worn.
+			nextButton.SetActive (shirtOnScreen.GetComponent<UITexture>().mainTexture != null);
 		}
 	}
 	public void GlassesSelection(GameObject obj)
@@ -313,7 +313,7 @@ public class FashionBoutiquePanel : BasePanel {
 		{
 			Singleton<SoundManager>.Instance.PlayButton2ClickSound();
 			shirtOnScreen.GetComponent<UITexture>().mainTexture = null;
-			nextButton.SetActive (false);
+			nextButton.SetActive (dressOnScreen.GetComponent<UITexture>().mainTexture != null);
 		}
 	}
 	/// <summary>

@@ -36,6 +36,7 @@ public class MainMenuPanel : BasePanel
 	public void PlayButtonPressed ()
 	{
 		EmitShineParticles.Instance.EmitTheParticles ();
+		CancelInvoke ("PlayButtonPressedDelayed");
 		// Delay lets the particle effect play before the panel change; the string must match the
 		// method name.
 		Invoke ("PlayButtonPressedDelayed", 1.5f);

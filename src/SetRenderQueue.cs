@@ -28,7 +28,7 @@ public class SetRenderQueue : MonoBehaviour
 		if (ren != null)
 		{
 			// The queue is set on a copy so that the shared material keeps its own queue.
-			mMat = new Material(ren.sharedMaterial);
+			if (mMat == null) mMat = new Material(ren.sharedMaterial);
 			mMat.renderQueue = renderQueue;
 			ren.material = mMat;
 		}

@@ -198,6 +198,7 @@ public class SoundManager : Singleton<SoundManager>
 		if (endGameBGSound)
         {
             GetComponent<AudioSource>().clip = endGameBGSound;
+            GetComponent<AudioSource>().Play();
         }
 	}
 

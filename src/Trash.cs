@@ -23,6 +23,7 @@ public class Trash : MonoBehaviour {
 			gameObject.transform.GetChild(0).GetComponent<UITexture>().enabled = false;
 		} else{
 			pressed = false;
+			CancelInvoke("turnGestureOn");
 			Invoke("turnGestureOn",1);
 		}
 	}

@@ -62,10 +62,13 @@ public class ManagerTests : Scene
 		sound.buttonClickSound = new AudioClip ("Click");
 		sound.spraySound = new AudioClip ("Spray");
 		sound.dryerSound = new AudioClip ("Dryer");
+		sound.endGameBGSound = new AudioClip ("End");
 		Engine.Frame ();
 		AudioSource main = sound.GetComponent<AudioSource> ();
 		Assert.True (main.isPlaying);
 		Assert.Same (sound.gameBGSound, main.clip);
+		sound.PlayEndGameSound ();
+		Assert.True (main.isPlaying && main.clip == sound.endGameBGSound);
 
 		sound.PlayButtonClickSound ();
 		Assert.Contains ("[Audio] SoundManager plays once Click", Printed);
@@ -126,6 +129,9 @@ public class ManagerTests : Scene
 		Assert.NotSame (shared, renderer.material);
 		Assert.Equal (3100, renderer.material.renderQueue);
 		Assert.Equal (2000, shared.renderQueue);
+		Material copy = renderer.material;
+		Engine.Frame ();
+		Assert.Same (copy, renderer.material);
 	}
 
 	[Fact]

@@ -14,12 +14,20 @@ namespace UnityEngine
 	}
 
 	/// <summary>
-	/// A clip played with Play goes on until Stop, as a looping clip does.
+	/// A clip played with Play goes on until Stop, as a looping clip does. Setting the clip stops it.
 	/// </summary>
 	public class AudioSource : Behaviour
 	{
-		public AudioClip clip;
+		[SerializeField] AudioClip m_Clip;
 		public bool mute;
+
+		public AudioClip clip {
+			get { return m_Clip; }
+			set {
+				m_Clip = value;
+				isPlaying = false;
+			}
+		}
 
 		public bool isPlaying { get; private set; }
 

@@ -63,7 +63,7 @@ namespace UnityEngine
 				}
 			}
 			foreach (Timer timer in timers.ToArray ()) {
-				if (Due (timer.due)) {
+				if (Due (timer.due) && timers.Contains (timer)) {
 					if (timer.repeat < 0f || timer.target.destroyed) {
 						timers.Remove (timer);
 					} else {
@@ -152,6 +152,11 @@ namespace UnityEngine
 		internal static void Schedule (MonoBehaviour target, string method, float time, float repeat)
 		{
 			timers.Add (new Timer { target = target, method = method, due = clock + time, repeat = repeat });
+		}
+
+		internal static void Cancel (MonoBehaviour target, string method)
+		{
+			timers.RemoveAll (timer => timer.target == target && timer.method == method);
 		}
 
 		/// <summary>

@@ -290,6 +290,11 @@ namespace UnityEngine
 			Engine.Schedule (this, methodName, time, -1f);
 		}
 
+		public void CancelInvoke (string methodName)
+		{
+			Engine.Cancel (this, methodName);
+		}
+
 		public void InvokeRepeating (string methodName, float time, float repeatRate)
 		{
 			Engine.Schedule (this, methodName, time, repeatRate);
